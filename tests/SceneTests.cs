@@ -14,7 +14,8 @@ public class SceneTests
     private MenuScene scene;
     private string output;
 
-    // Builds the example's scene, runs a frame for each command and keeps what was printed.
+    // Builds the example's scene on the first call (at that screen size), then runs a frame for
+    // each command and keeps what was printed.
     private void Run(int width, int height, params string[] commands)
     {
         TextWriter console = Console.Out;

@@ -76,6 +76,7 @@ public class MenuScene
         if (esc)
             Input.heldKeys.Add(KeyCode.Escape);
         GUI.drawn.Clear();
+        GooglePlayGames.PlayGamesPlatform.AnswerSignIn();
         foreach (GameObject o in objects)
             o.SendMessage("Update");
         foreach (GameObject o in objects)

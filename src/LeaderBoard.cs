@@ -39,16 +39,19 @@ public class LeaderBoard : MonoBehaviour
     // Must run before the Social calls below so they go to Play Games.
     PlayGamesPlatform.Activate();
 
+    // Reports go out only once sign-in has succeeded; before that the service refuses them.
     Social.localUser.Authenticate((bool success) =>
     {
-    });
+      if (!success)
+        return;
 
-    // A missing "Cash" key reads as 0.
-    Social.ReportScore(PlayerPrefs.GetInt("Cash"), leaderBoardIds, (bool success) =>
-    {
-    });
+      // A missing "Cash" key reads as 0.
+      Social.ReportScore(PlayerPrefs.GetInt("Cash"), leaderBoardIds, (bool reported) =>
+      {
+      });
 
-    CalculateAchievement();
+      CalculateAchievement();
+    });
   }
 
   private void CalculateAchievement()

@@ -154,7 +154,9 @@ public class SceneTests
     public void StartSignsInAndReportsCashAndTheHighestTier(int cash, string[] achievements)
     {
         PlayerPrefs.SetInt("Cash", cash);
-        Run(800, 480);
+        // The service answers the sign-in in the first frame; reports sent before it are refused.
+        Run(800, 480, "");
+        Assert.DoesNotContain("refused", output);
         Assert.Contains("signed in", output);
         Assert.Contains("score " + cash + " sent to leaderboard LEADERBOARD_ID", output);
         Assert.Equal(achievements, Regex.Matches(output, "progress 200 sent for achievement (\\S+)").Select(m => m.Groups[1].Value));

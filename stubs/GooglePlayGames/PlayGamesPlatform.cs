@@ -1,6 +1,7 @@
 // Stand-in for the Play Games plugin's platform and the Play Games services behind it: sign-in
-// succeeds as a local player, reported scores and achievement progress are kept for the run, and
-// the leaderboard and achievements panels are printed from what was kept.
+// succeeds as a local player when the host next answers it, reports from a player not yet signed
+// in are refused, reported scores and achievement progress are kept for the run, and the
+// leaderboard and achievements panels are printed from what was kept.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -8,8 +9,10 @@ using UnityEngine.SocialPlatforms;
 
 namespace GooglePlayGames
 {
-    public class PlayGamesPlatform : ISocialPlatform
+    public class PlayGamesPlatform : ISocialPlatform, ILocalUser
     {
+        private bool signedIn;
+        private Action<bool> pendingSignIn;
         private readonly Dictionary<string, long> bestScores = new Dictionary<string, long>();
         private readonly Dictionary<string, double> progress = new Dictionary<string, double>();
 
@@ -18,10 +21,40 @@ namespace GooglePlayGames
             Social.Active = new PlayGamesPlatform();
         }
 
-        public ILocalUser localUser { get; } = new LocalUser();
+        public ILocalUser localUser { get { return this; } }
+
+        public void Authenticate(Action<bool> callback)
+        {
+            pendingSignIn = callback;
+        }
+
+        // Host side: the service answers a sign-in later, not within the call. The host calls
+        // this once a frame, and a sign-in begun before it then succeeds.
+        public static void AnswerSignIn()
+        {
+            PlayGamesPlatform platform = Social.Active as PlayGamesPlatform;
+            if (platform == null || platform.pendingSignIn == null)
+                return;
+            Action<bool> callback = platform.pendingSignIn;
+            platform.pendingSignIn = null;
+            platform.signedIn = true;
+            Console.WriteLine("Play Games: signed in as local player");
+            callback(true);
+        }
+
+        private bool Refused(string report, Action<bool> callback)
+        {
+            if (signedIn)
+                return false;
+            Console.WriteLine("Play Games: " + report + " refused, not signed in");
+            callback(false);
+            return true;
+        }
 
         public void ReportScore(long score, string board, Action<bool> callback)
         {
+            if (Refused("score " + score, callback))
+                return;
             long best;
             if (!bestScores.TryGetValue(board, out best) || score > best)
                 bestScores[board] = score;
@@ -31,6 +64,8 @@ namespace GooglePlayGames
 
         public void ReportProgress(string achievementID, double progress, Action<bool> callback)
         {
+            if (Refused("progress on " + achievementID, callback))
+                return;
             this.progress[achievementID] = progress;
             Console.WriteLine("Play Games: progress " + progress + " sent for achievement " + achievementID);
             callback(true);
@@ -48,15 +83,6 @@ namespace GooglePlayGames
             Console.WriteLine("Play Games achievements: " + progress.Count);
             foreach (KeyValuePair<string, double> pair in progress)
                 Console.WriteLine("  " + pair.Key + ": " + pair.Value + "%" + (pair.Value >= 100 ? " (unlocked)" : string.Empty));
-        }
-
-        private class LocalUser : ILocalUser
-        {
-            public void Authenticate(Action<bool> callback)
-            {
-                Console.WriteLine("Play Games: signed in as local player");
-                callback(true);
-            }
         }
     }
 }

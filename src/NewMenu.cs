@@ -18,7 +18,7 @@ public class NewMenu : MonoBehaviour
 	
 	private int[] selectedCarNum=new int[]{0, 1, 2, 3, 4, 5, 6, 7, 8};
 	private int carCount=9;
-	private string soundStr="+More Games";
+	private string moreGamesStr="+More Games";
 	
 	public float startWidth, startHeight;
 	private Rect rectColor1, rectColor2, rectColor3, rectColor4, rectColor5, rectColor6, rectColor7, rectColor8;
@@ -295,7 +295,7 @@ public class NewMenu : MonoBehaviour
 		//------------------------------|
 		//	1:MORE GAMES  	|
 		//------------------------------|
-		if(GUI.Button(lPos, soundStr, gsL))
+		if(GUI.Button(lPos, moreGamesStr, gsL))
 		{
 			Application.OpenURL("http://games.example/reklam5.html");
 		}

@@ -49,18 +49,18 @@ public class NewMenu : MonoBehaviour
 		startWidth*=Screen.width/scrWidth;
 		startHeight*=Screen.height/scrHeight;
 		 
-		float fWidth=-10.0f;
+		float offsetX=-10.0f;
 		// Eight square swatches of side startHeight in one row, centred on the screen and shifted
 		// 10 px left. The gap grows by 4 px per swatch from left to right, and rectColor8 sits
 		// leftmost, one startHeight to the left of rectColor1.
-		rectColor8=new Rect( fWidth+Screen.width/2  -4*startHeight-4, usttenBosluk, startHeight, startHeight);
-		rectColor1=new Rect( fWidth+Screen.width/2  -3*startHeight, usttenBosluk, startHeight, startHeight);
-		rectColor2=new Rect( fWidth+Screen.width/2  -2*startHeight+4, usttenBosluk, startHeight, startHeight);
-		rectColor3=new Rect( fWidth+Screen.width/2  -1*startHeight+8, usttenBosluk, startHeight, startHeight);
-		rectColor4=new Rect( fWidth+Screen.width/2  +12, usttenBosluk, startHeight, startHeight);
-		rectColor5=new Rect( fWidth+Screen.width/2  +startHeight+16, usttenBosluk, startHeight, startHeight);
-		rectColor6=new Rect( fWidth+Screen.width/2  +2*startHeight+20, usttenBosluk, startHeight, startHeight);
-		rectColor7=new Rect( fWidth+Screen.width/2  +3*startHeight+24, usttenBosluk, startHeight, startHeight);
+		rectColor8=new Rect( offsetX+Screen.width/2  -4*startHeight-4, usttenBosluk, startHeight, startHeight);
+		rectColor1=new Rect( offsetX+Screen.width/2  -3*startHeight, usttenBosluk, startHeight, startHeight);
+		rectColor2=new Rect( offsetX+Screen.width/2  -2*startHeight+4, usttenBosluk, startHeight, startHeight);
+		rectColor3=new Rect( offsetX+Screen.width/2  -1*startHeight+8, usttenBosluk, startHeight, startHeight);
+		rectColor4=new Rect( offsetX+Screen.width/2  +12, usttenBosluk, startHeight, startHeight);
+		rectColor5=new Rect( offsetX+Screen.width/2  +startHeight+16, usttenBosluk, startHeight, startHeight);
+		rectColor6=new Rect( offsetX+Screen.width/2  +2*startHeight+20, usttenBosluk, startHeight, startHeight);
+		rectColor7=new Rect( offsetX+Screen.width/2  +3*startHeight+24, usttenBosluk, startHeight, startHeight);
 		
 		// Same 800x480 scaling for the arrow, side and start button sizes.
 		udWidth*=Screen.width/screenWidth;

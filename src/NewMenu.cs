@@ -305,8 +305,7 @@ public class NewMenu : MonoBehaviour
 		//------------------------------|
 		if(GUI.Button(rPos, "Rate", gsR))
 		{
-			string url = "market://details?id=com.example.carparking";
-			Application.OpenURL (url);
+			Application.OpenURL("market://details?id=com.example.carparking");
 		}
 		
 

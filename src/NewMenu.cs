@@ -50,9 +50,8 @@ public class NewMenu : MonoBehaviour
 		startHeight*=Screen.height/scrHeight;
 		 
 		float offsetX=-10.0f;
-		// Eight square swatches of side startHeight in one row, centred on the screen and shifted
-		// 10 px left. The gap grows by 4 px per swatch from left to right, and rectColor8 sits
-		// leftmost, one startHeight to the left of rectColor1.
+		// Eight square swatches of side startHeight in one row with a 4 px gap between neighbours;
+		// offsetX centres the row on the screen. rectColor8 sits leftmost, to the left of rectColor1.
 		rectColor8=new Rect( offsetX+Screen.width/2  -4*startHeight-4, usttenBosluk, startHeight, startHeight);
 		rectColor1=new Rect( offsetX+Screen.width/2  -3*startHeight, usttenBosluk, startHeight, startHeight);
 		rectColor2=new Rect( offsetX+Screen.width/2  -2*startHeight+4, usttenBosluk, startHeight, startHeight);
